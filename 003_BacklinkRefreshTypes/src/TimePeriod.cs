@@ -1,0 +1,14 @@
+namespace BacklinkRefresh.Types
+{
+    /// <summary>
+    /// Search time window; Week is the default in Option.
+    /// </summary>
+    public enum TimePeriod
+    {
+        Hour,
+        Day,
+        Week,
+        Month,
+        Year
+    }
+}
