@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 
@@ -39,6 +40,39 @@ namespace BacklinkRefresh.Tests
         {
             var path = Path.Combine(NewFolder(), "options.bin");
             WritesAndReadsBack(new BinaryDatabase<Option>(path), new BinaryDatabase<Option>(path), new BinaryDatabase<Option>(path + ".missing"));
+        }
+
+        [Fact]
+        public void EngineDatabaseReadsOneEngineABlockAndIsReadOnly()
+        {
+            var folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "engines.html"),
+                "<html>\n<meta name=\"name\" content=\"Google\">\n<meta name=\"author\" content=\"Someone\">\n<meta name=\"version\" content=\"2.5000\">\n" +
+                "<meta name=\"versionDate\" content=\"2010-05-01\">\n<meta name=\"searchterms\" content=\"link:{0}\">\n</html>\n" +
+                "<html>\n<meta name=\"name\" content=\"Other\">\n<meta name=\"author\" content=\"Nobody\">\n<meta name=\"version\" content=\"1.2500\">\n" +
+                "<meta name=\"versionDate\" content=\"2011-06-02\">\n<meta name=\"searchterms\" content=\"links:{0}\">\n</html>\n");
+            var database = new EngineDatabase<Engine>(folder);
+
+            var engines = database.ReadEntities();
+            Assert.Equal(2, engines.Count);
+            Assert.Equal(new object[] { "engines.html", "Google", "Someone", 2.5, new DateTime(2010, 5, 1), "link:{0}", "Google v2.50" },
+                new object[] { engines[0].FileName, engines[0].Name, engines[0].Author, engines[0].Version, engines[0].VersionDate, engines[0].SearchTerm, engines[0].DisplayName });
+            Assert.Equal(new object[] { "Other", "Nobody", 1.25, new DateTime(2011, 6, 2), "links:{0}" },
+                new object[] { engines[1].Name, engines[1].Author, engines[1].Version, engines[1].VersionDate, engines[1].SearchTerm });
+            Assert.Empty(new EngineDatabase<Engine>(Path.Combine(folder, "missing")).ReadEntities());
+            Assert.Throws<NotSupportedException>(() => database.WriteEntities(engines));
+        }
+
+        [Fact]
+        public void EngineDatabaseLeavesAValueOutsideItsLengthRangeEmpty()
+        {
+            var folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "engine.html"),
+                "<html>\n<meta name=\"name\" content=\"Google\">\n<meta name=\"author\" content=\"Twenty-one characters\">\n</html>\n");
+
+            var engine = Assert.Single(new EngineDatabase<Engine>(folder).ReadEntities());
+            Assert.Equal("Google", engine.Name);
+            Assert.Equal(string.Empty, engine.Author);
         }
     }
 }

@@ -50,10 +50,16 @@ namespace BacklinkRefresh.Tests
         }
 
         [Fact]
-        public void EngineRepositoryReadsTheShippedDefinition()
+        public void EngineRepositoryReadsTheShippedDefinitionAndMatchesOnNameAndVersion()
         {
-            var engine = Assert.Single(new EngineRepository().GetAll());
-            Assert.Equal("Google.html", engine.FileName);
+            var repository = new EngineRepository();
+            var engine = Assert.Single(repository.GetAll());
+            Assert.Equal(new object[] { "Google.html", "Google v2.50", "Backlink Refresh", new DateTime(2010, 5, 1), "link:{0}" },
+                new object[] { engine.FileName, engine.DisplayName, engine.Author, engine.VersionDate, engine.SearchTerm });
+
+            repository.Add(new Engine() { Name = "Google", Version = 2.5, Author = "Replaced" });
+            repository.Add(new Engine() { Name = "Google", Version = 3 });
+            Assert.Equal(new[] { "Replaced", null }, repository.GetAll().Select(e => e.Author));
         }
     }
 }

@@ -21,22 +21,22 @@ namespace BacklinkRefresh.Database.Concrete
         {
             var fileEntities = new List<Engine>();
             // Each html block in a file yields one Engine. A file without one adds nothing.
-            var baseRgx = new Regex(@"\<(html|HTML)\>(?<globalSection>(.)*)\</(html|HTML)\>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            var baseRgx = new Regex(@"\<(html|HTML)\>(?<globalSection>(.)*?)\</(html|HTML)\>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             var baseMatchCollection = baseRgx.Matches(fileContent);
             foreach (Match baseMatch in baseMatchCollection)
             {
-                var globalSection = baseMatch.Groups[1].Value;
+                var globalSection = baseMatch.Groups["globalSection"].Value;
                 // The length ranges are limits on what a meta tag may hold. A longer or shorter
                 // value does not match, and the field ends up with a group from an empty match.
-                var nameRgx = new Regex(@"name(.){2,20}content=\""(.){2,20}\""", RegexOptions.IgnoreCase);
+                var nameRgx = new Regex(@"name.{2,20}content=\""(.{2,20})\""", RegexOptions.IgnoreCase);
                 var nameMatch = nameRgx.Match(globalSection);
-                var authorRgx = new Regex(@"author(.){2,20}content=\""(.){2,20}\""", RegexOptions.IgnoreCase);
+                var authorRgx = new Regex(@"author.{2,20}content=\""(.{2,20})\""", RegexOptions.IgnoreCase);
                 var authorMatch = authorRgx.Match(globalSection);
-                var versionRgx = new Regex(@"version(.){2,20}content=\""(.){6,15}\""", RegexOptions.IgnoreCase);
+                var versionRgx = new Regex(@"version.{2,20}content=\""(.{6,15})\""", RegexOptions.IgnoreCase);
                 var versionMatch = versionRgx.Match(globalSection);
-                var versionDateRgx = new Regex(@"versionDate(.){2,20}content=\""(.){4,20}\""", RegexOptions.IgnoreCase);
+                var versionDateRgx = new Regex(@"versionDate.{2,20}content=\""(.{4,20})\""", RegexOptions.IgnoreCase);
                 var versionDateMatch = versionDateRgx.Match(globalSection);
-                var srchTermRgx = new Regex(@"searchterms(.){2,20}content=\""(.){3,200}\""", RegexOptions.IgnoreCase);
+                var srchTermRgx = new Regex(@"searchterms.{2,20}content=\""(.{3,200})\""", RegexOptions.IgnoreCase);
                 var srchTermMatch = srchTermRgx.Match(globalSection);
 
                 Engine engine = new Engine()
