@@ -35,6 +35,20 @@ namespace BacklinkRefresh.Tests
         }
 
         [Fact]
+        public void OptionRepositoryDeleteRemovesOnlyTheHeldEntry()
+        {
+            var repository = new OptionRepository();
+            repository.Add(new Option());
+            repository.Delete(new Option());
+            Assert.Single(repository.GetAll());
+
+            repository.Delete(repository.GetAll().Single());
+            Assert.Empty(repository.GetAll());
+            repository.SaveChanges();
+            Assert.Empty(new OptionRepository().GetAll());
+        }
+
+        [Fact]
         public void SearchResultRepositoryReplacesByUrlDeletesAndReloads()
         {
             var repository = new SearchResultRepository();

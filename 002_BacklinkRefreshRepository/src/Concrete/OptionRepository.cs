@@ -37,7 +37,7 @@ namespace BacklinkRefresh.Repository.Concrete
 
         public void Delete(Option entity)
         {
-            throw new NotImplementedException();
+            _pool.Remove(entity);
         }
 
         public void DeleteAll()
