@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 using BacklinkRefresh.Database.Concrete;
@@ -49,11 +50,15 @@ namespace BacklinkRefresh.Tests
             File.WriteAllText(Path.Combine(folder, "engines.html"),
                 "<html>\n<meta name=\"name\" content=\"Google\">\n<meta name=\"author\" content=\"Someone\">\n<meta name=\"version\" content=\"2.5000\">\n" +
                 "<meta name=\"versionDate\" content=\"2010-05-01\">\n<meta name=\"searchterms\" content=\"link:{0}\">\n</html>\n" +
-                "<html>\n<meta name=\"name\" content=\"Other\">\n<meta name=\"author\" content=\"Nobody\">\n<meta name=\"version\" content=\"1.2500\">\n" +
-                "<meta name=\"versionDate\" content=\"2011-06-02\">\n<meta name=\"searchterms\" content=\"links:{0}\">\n</html>\n");
+                "<html>\n<meta name=\"author\" content=\"Nobody\">\n<meta name=\"name\" content=\"Other\">\n<meta name=\"versionDate\" content=\"2011-06-02\">\n" +
+                "<meta name=\"version\" content=\"1.2500\">\n<meta name=\"searchterms\" content=\"links:{0}\">\n</html>\n");
             var database = new EngineDatabase<Engine>(folder);
 
+            // Tags come in any order, and the version reads the same in a culture with a decimal comma.
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             var engines = database.ReadEntities();
+            CultureInfo.CurrentCulture = culture;
             Assert.Equal(2, engines.Count);
             Assert.Equal(new object[] { "engines.html", "Google", "Someone", 2.5, new DateTime(2010, 5, 1), "link:{0}", "Google v2.50" },
                 new object[] { engines[0].FileName, engines[0].Name, engines[0].Author, engines[0].Version, engines[0].VersionDate, engines[0].SearchTerm, engines[0].DisplayName });

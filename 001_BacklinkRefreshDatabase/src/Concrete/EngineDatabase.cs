@@ -1,6 +1,7 @@
 using BacklinkRefresh.Types;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 
@@ -28,11 +29,11 @@ namespace BacklinkRefresh.Database.Concrete
                 var globalSection = baseMatch.Groups["globalSection"].Value;
                 // The length ranges are limits on what a meta tag may hold. A longer or shorter
                 // value does not match, and the field ends up with a group from an empty match.
-                var nameRgx = new Regex(@"name.{2,20}content=\""(.{2,20})\""", RegexOptions.IgnoreCase);
+                var nameRgx = new Regex(@"name\"".{1,20}content=\""(.{2,20})\""", RegexOptions.IgnoreCase);
                 var nameMatch = nameRgx.Match(globalSection);
                 var authorRgx = new Regex(@"author.{2,20}content=\""(.{2,20})\""", RegexOptions.IgnoreCase);
                 var authorMatch = authorRgx.Match(globalSection);
-                var versionRgx = new Regex(@"version.{2,20}content=\""(.{6,15})\""", RegexOptions.IgnoreCase);
+                var versionRgx = new Regex(@"version\"".{1,20}content=\""(.{6,15})\""", RegexOptions.IgnoreCase);
                 var versionMatch = versionRgx.Match(globalSection);
                 var versionDateRgx = new Regex(@"versionDate.{2,20}content=\""(.{4,20})\""", RegexOptions.IgnoreCase);
                 var versionDateMatch = versionDateRgx.Match(globalSection);
@@ -50,7 +51,7 @@ namespace BacklinkRefresh.Database.Concrete
                 // Version is set only when parsing succeeds. Otherwise the Engine keeps its
                 // default.
                 double version = 0;
-                if (double.TryParse(versionMatch.Groups[1].Value.Replace("name=", string.Empty).Replace("\"", string.Empty).Replace(" content\"", string.Empty), out version))
+                if (double.TryParse(versionMatch.Groups[1].Value.Replace("name=", string.Empty).Replace("\"", string.Empty).Replace(" content\"", string.Empty), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out version))
                 {
                     engine.Version = version;
                 }
