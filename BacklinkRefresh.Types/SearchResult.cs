@@ -76,9 +76,8 @@ namespace BacklinkRefresh.Types
         {
             get
             {
-                var domain = Url;
                 Uri url = new Uri(Url);
-                domain = url.GetLeftPart(UriPartial.Authority);
+                var domain = url.GetLeftPart(UriPartial.Authority);
                 var searchIndex = domain.IndexOf("//");
                 if (searchIndex != -1)
                 {
